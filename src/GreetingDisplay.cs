@@ -1,0 +1,13 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class GreetingDisplay : MonoBehaviour {
+    public GreetingDisplay() {
+    }
+    public virtual void Start() {
+        (GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hey ", UnityEngine.PlayerPrefs.GetString("Current_Username")), "! Heureux de te voir");
+    }
+    public virtual void Update() {
+    }
+}
