@@ -32,6 +32,9 @@ namespace UnityEngine
         /// <summary>The scene on show.</summary>
         public static string SceneName { get; private set; }
 
+        /// <summary>Frames run since the scene on show was loaded: 0 until its first frame.</summary>
+        public static int SceneFrames { get; private set; }
+
         /// <summary>Set by Application.Quit.</summary>
         public static bool QuitRequested { get; internal set; }
 
@@ -108,6 +111,7 @@ namespace UnityEngine
         public static void Frame()
         {
             now += Time.deltaTime;
+            SceneFrames++;
             foreach (MonoBehaviour behaviour in Behaviours())
             {
                 if (!behaviour.started && Runs(behaviour))
@@ -216,6 +220,7 @@ namespace UnityEngine
                 gameObject.destroyed = true;
             objects.Clear();
             SceneName = name;
+            SceneFrames = 0;
             building = true;
             try
             {
