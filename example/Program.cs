@@ -90,7 +90,7 @@ public static class Program
         {
             GUIText text = gameObject.GetComponent<GUIText>();
             if (text != null && text.enabled && text.text != string.Empty)
-                view.Append(gameObject.name + ": " + text.text.Replace("\n", " / ") + "\n");
+                view.Append(gameObject.name + ": " + text.text.TrimEnd('\n').Replace("\n", " / ") + "\n");
             Renderer renderer = gameObject.GetComponent<Renderer>();
             if (renderer != null && renderer.material != null)
                 view.Append(gameObject.name + " shows " + renderer.material.name + "\n");

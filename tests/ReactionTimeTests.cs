@@ -6,7 +6,7 @@ using Xunit;
 public class ReactionTimeTests : SceneTest
 {
     /// <summary>Waits for the cue, clicks that many seconds after it, and gives the time shown in ms.</summary>
-    private static int ClickAfterCue(float seconds)
+    internal static int ClickAfterCue(float seconds)
     {
         float countdown = GameObject.Find("Plane").GetComponent<Reaction_Time>().time;
         Assert.Contains("Prepare: CLIQUE!!!", Run("wait " + (countdown + seconds).ToString(CultureInfo.InvariantCulture)));
