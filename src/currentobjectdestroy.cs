@@ -137,9 +137,9 @@ public class currentobjectdestroy : MonoBehaviour
 				((GUIText)gam_o.GetComponent<GUIText>()).text = "BIEN        \t   \t\t     JOUÉ";
 				PlayerPrefs.SetInt("WinTouch", 1);
 				nb_win_ms++;
-				// The trophy level is chosen from the stored count before this win is written back
-				// at line 121. For example, with 9 stored wins this 10th win still sets level 1.
-				// With 10 stored wins it sets level 2, and with 50 or more it sets level 3.
+				PlayerPrefs.SetInt("PartiWin_minesweep", nb_win_ms);
+				// The trophy level is chosen from the count that includes this win: the 10th win
+				// sets level 2, the 50th and later level 3, and earlier wins level 1.
 				if (PlayerPrefs.GetInt("PartiWin_minesweep") >= 50)
 				{
 					PlayerPrefs.SetInt("Trophee1to3_ms", 3);
@@ -152,7 +152,6 @@ public class currentobjectdestroy : MonoBehaviour
 				{
 					PlayerPrefs.SetInt("Trophee1to3_ms", 1);
 				}
-				PlayerPrefs.SetInt("PartiWin_minesweep", nb_win_ms);
 				// This cube is hidden rather than destroyed for the same reason as line 101: the
 				// wait coroutine runs on this component.
 				base.gameObject.GetComponent<Renderer>().enabled = false;

@@ -92,9 +92,13 @@ public class MinesweeperTests : SceneTest
         Assert.Empty(Opened());
     }
 
-    [Fact]
-    public void OpeningTheLastSafeCellByAClickWins()
+    [Theory]
+    [InlineData(0, 1)]
+    [InlineData(9, 2)]
+    [InlineData(49, 3)]
+    public void OpeningTheLastSafeCellByAClickWinsAndCountsTowardsTheTrophyTier(int storedWins, int tier)
     {
+        PlayerPrefs.SetInt("PartiWin_minesweep", storedWins);
         // Needs a board where the last cell can be left for a click: a numbered cell with no blank
         // neighbour, which no opening area reaches.
         int last = 0;
@@ -109,8 +113,8 @@ public class MinesweeperTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetInt("WinTouch"));
         Click(last);
         Assert.Contains("GameOver: BIEN        \t   \t\t     JOUÉ", Run("wait 2"));
-        Assert.Equal(1, PlayerPrefs.GetInt("PartiWin_minesweep"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Trophee1to3_ms"));
+        Assert.Equal(storedWins + 1, PlayerPrefs.GetInt("PartiWin_minesweep"));
+        Assert.Equal(tier, PlayerPrefs.GetInt("Trophee1to3_ms"));
         Assert.StartsWith("== Menu ==", Run("click Menu_Button"));
     }
 }
