@@ -95,8 +95,8 @@ public static class Program
             if (renderer != null && renderer.material != null)
                 view.Append(gameObject.name + " shows " + renderer.material.name + "\n");
         }
-        List<string> clickable = objects.Where(o => o.GetComponent<MonoBehaviour>() != null
-            && o.GetComponent<MonoBehaviour>().GetType().GetMethod("OnMouseDown") != null).Select(o => o.name).ToList();
+        List<string> clickable = objects.Where(o => o.GetComponent<MonoBehaviour>()?.GetType().GetMethod("OnMouseDown") != null)
+            .Select(o => o.name).ToList();
         List<string> fields = objects.Where(o => o.GetComponent<InputField>() != null).Select(o => o.name).ToList();
         List<string> shown = objects.Where(o => o.GetComponent<Behaviour>() == null && o.GetComponent<Renderer>() == null
             && o.GetComponent<TextMesh>() == null).Select(Shown).ToList();
