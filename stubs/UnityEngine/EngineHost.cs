@@ -135,7 +135,7 @@ namespace UnityEngine
             }
             foreach (Routine routine in routines.ToList())
             {
-                if (routine.resumeAt <= now + 1e-9 && routines.Contains(routine))
+                if (routine.resumeAt <= now + 1e-9)
                     Step(routine);
             }
             EndOfFrame();
