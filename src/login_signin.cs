@@ -48,9 +48,9 @@ public class login_signin : MonoBehaviour {
     public virtual IEnumerator SendLoginRequest() {
         this.form.AddField("username", this.user);
         this.form.AddField("password", this.pass);
-        var www = new UnityEngine.WWW("http://www.game-server.example/php_files/Unity_MGC/login.php", this.form);
+        var www = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/login.php", this.form);
         yield return www;
-        UnityEngine.WWW www2 = new UnityEngine.WWW("http://www.game-server.example/php_files/Unity_MGC/login.php");
+        UnityEngine.WWW www2 = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/login.php");
         yield return www2;
         string log2 = www.text;
         UnityEngine.Debug.Log(log2);
@@ -69,9 +69,9 @@ public class login_signin : MonoBehaviour {
         this.form.AddField("username", this.user);
         this.form.AddField("password", this.pass);
         this.form.AddField("passwordrep", this.passrep);
-        var www = new UnityEngine.WWW("http://www.game-server.example/php_files/Unity_MGC/signin.php", this.form);
+        var www = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/signin.php", this.form);
         yield return www;
-        UnityEngine.WWW www2 = new UnityEngine.WWW("http://www.game-server.example/php_files/Unity_MGC/signin.php");
+        UnityEngine.WWW www2 = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/signin.php");
         yield return www2;
         string log2 = www.text;
         UnityEngine.Debug.Log(log2);
@@ -89,7 +89,7 @@ public class login_signin : MonoBehaviour {
         } else {
             this.signform.AddField("username", this.user);
             this.signform.AddField("password", this.pass);
-            UnityEngine.WWW account_creating = new UnityEngine.WWW("http://www.game-server.example/php_files/Unity_MGC/successful_signin.php", this.signform);
+            UnityEngine.WWW account_creating = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/successful_signin.php", this.signform);
             yield return account_creating;
             UnityEngine.PlayerPrefs.SetString("Current_Username", this.user);
             UnityEngine.PlayerPrefs.SetString("Current_Password", this.pass);
