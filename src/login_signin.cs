@@ -45,6 +45,12 @@ public class login_signin : MonoBehaviour {
             this.input_pwrep.text = string.Empty;
         } else StartCoroutine_Auto(this.SendSignupRequest());
     }
+    // Only a salted PBKDF2 hash of the password is kept on disk, as "salt:hash" in base 64.
+    private static string PasswordHash(string password) {
+        byte[] salt = System.Security.Cryptography.RandomNumberGenerator.GetBytes(16);
+        byte[] hash = System.Security.Cryptography.Rfc2898DeriveBytes.Pbkdf2(password ?? string.Empty, salt, 100000, System.Security.Cryptography.HashAlgorithmName.SHA256, 32);
+        return System.Convert.ToBase64String(salt) + ":" + System.Convert.ToBase64String(hash);
+    }
     public virtual IEnumerator SendLoginRequest() {
         this.form.AddField("username", this.user);
         this.form.AddField("password", this.pass);
@@ -56,7 +62,7 @@ public class login_signin : MonoBehaviour {
         UnityEngine.Debug.Log(log2);
         if ("valid" == log2) {
             UnityEngine.PlayerPrefs.SetString("Current_Username", this.user);
-            UnityEngine.PlayerPrefs.SetString("Current_Password", this.pass);
+            UnityEngine.PlayerPrefs.SetString("Current_Password", PasswordHash(this.pass));
             UnityEngine.SceneManagement.SceneManager.LoadScene("Menu");
         } else {
             this.input_un.text = string.Empty;
@@ -92,7 +98,7 @@ public class login_signin : MonoBehaviour {
             UnityEngine.WWW account_creating = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/successful_signin.php", this.signform);
             yield return account_creating;
             UnityEngine.PlayerPrefs.SetString("Current_Username", this.user);
-            UnityEngine.PlayerPrefs.SetString("Current_Password", this.pass);
+            UnityEngine.PlayerPrefs.SetString("Current_Password", PasswordHash(this.pass));
             UnityEngine.SceneManagement.SceneManager.LoadScene("Menu");
         }
     }

@@ -61,6 +61,7 @@ public class OnlineTests : SceneTest, IDisposable
         view = Enter("zoé", "pw", "pw");
         Assert.Contains("Greeting: Hey zoé! Heureux de te voir", view);
         Assert.Equal("valid", Post("login.php", "username", "zoé", "password", "pw"));
+        Assert.NotEqual("pw", PlayerPrefs.GetString("Current_Password"));
     }
 
     [Fact]
@@ -73,6 +74,7 @@ public class OnlineTests : SceneTest, IDisposable
         Assert.Equal(string.Empty, GameObject.Find("Username").GetComponent<UnityEngine.UI.InputField>().text);
         Assert.Equal(string.Empty, GameObject.Find("Password").GetComponent<UnityEngine.UI.InputField>().text);
         Assert.Contains("Greeting: Hey ann! Heureux de te voir", Enter("ann", "secret"));
+        Assert.NotEqual("secret", PlayerPrefs.GetString("Current_Password"));
     }
 
     [Fact]
