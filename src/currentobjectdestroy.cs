@@ -113,16 +113,30 @@ public class currentobjectdestroy : MonoBehaviour
 			// The clicked tile is shown before the outcome is decided, so a mine, a number or an
 			// empty tile is always visible.
 			GameObject.Find(text2).GetComponent<Renderer>().enabled = true;
+			// An empty tile opens its area now, so the count below sees every tile this click shows.
+			// The cascade runs before Destroy. Unity delays destruction until the end of the frame,
+			// so within this call the cube objects blanc looks up by name can still be found.
+			blanc(text2, text);
 			GameObject[] array = GameObject.FindGameObjectsWithTag("Cube");
-			// This starts at -1, so the loop leaves num as the count of "Cube" objects minus one.
-			// That is the number of covered cells other than this one.
-			int num = -1;
+			// num counts the safe cells left to open: the cubes whose tile is neither a "Bomb" nor
+			// shown. The cubes destroyed in this frame are still found, but their tiles are shown.
+			// mine keeps one of the cubes over a "Bomb", which stay until the scene ends.
+			int num = 0;
+			GameObject mine = null;
 			int i = 0;
 			GameObject[] array2 = array;
 			int length = array2.Length;
 			for (; i < length; i++)
 			{
-				num++;
+				GameObject bloc = GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(System.Text.RegularExpressions.Regex.Replace(array2[i].name, "[^0-9]", string.Empty)) + 1));
+				if (bloc.tag != "Bomb" && !bloc.GetComponent<Renderer>().enabled)
+				{
+					num++;
+				}
+				else if (bloc.tag == "Bomb")
+				{
+					mine = array2[i];
+				}
 			}
 			// A mine ends the round. The cube is only hidden, not destroyed, because destroying
 			// this object would also stop the wait coroutine started from its component.
@@ -132,7 +146,7 @@ public class currentobjectdestroy : MonoBehaviour
 				base.gameObject.GetComponent<Renderer>().enabled = false;
 				StartCoroutine(wait());
 			}
-			else if (num == 10)
+			else if (num == 0)
 			{
 				((GUIText)gam_o.GetComponent<GUIText>()).text = "BIEN        \t   \t\t     JOUÉ";
 				PlayerPrefs.SetInt("WinTouch", 1);
@@ -152,17 +166,14 @@ public class currentobjectdestroy : MonoBehaviour
 				{
 					PlayerPrefs.SetInt("Trophee1to3_ms", 1);
 				}
-				// This cube is hidden rather than destroyed for the same reason as line 101: the
-				// wait coroutine runs on this component.
+				// This cube is hidden rather than destroyed, but an empty tile's area may have
+				// destroyed it already, which would stop a coroutine on this component. So the wait
+				// coroutine runs on a mine's cube.
 				base.gameObject.GetComponent<Renderer>().enabled = false;
-				StartCoroutine(wait());
+				mine.GetComponent<currentobjectdestroy>().StartCoroutine(wait());
 			}
 			else
 			{
-				// The cascade runs before Destroy. Unity delays destruction until the end of the
-				// frame, so within this call the cube objects blanc looks up by name can still be
-				// found.
-				blanc(text2, text);
 				UnityEngine.Object.Destroy((UnityEngine.Object)base.gameObject);
 			}
 		}

@@ -35,6 +35,17 @@ public class MinesweeperTests : SceneTest
         return Enumerable.Range(1, 100).Where(c => Bloc(c).GetComponent<Renderer>().enabled).ToList();
     }
 
+    /// <summary>What a click on the blank cell opens: its blank area and the area's border.</summary>
+    private static HashSet<int> Area(int blank)
+    {
+        HashSet<int> area = new HashSet<int> { blank };
+        Queue<int> next = new Queue<int>(area);
+        while (next.Count > 0)
+            foreach (int cell in Neighbours(next.Dequeue()).Where(c => !Mine(c) && area.Add(c) && Count(c) == 0))
+                next.Enqueue(cell);
+        return area;
+    }
+
     private static string Click(int cell)
     {
         return Run("click Cube (" + (cell - 1) + ")");
@@ -58,11 +69,7 @@ public class MinesweeperTests : SceneTest
     {
         Program.Start("demineur");
         int blank = Enumerable.Range(1, 100).First(c => !Mine(c) && Count(c) == 0);
-        HashSet<int> area = new HashSet<int> { blank };
-        Queue<int> next = new Queue<int>(area);
-        while (next.Count > 0)
-            foreach (int cell in Neighbours(next.Dequeue()).Where(c => !Mine(c) && area.Add(c) && Count(c) == 0))
-                next.Enqueue(cell);
+        HashSet<int> area = Area(blank);
         Click(blank);
         Assert.Equal(area.OrderBy(c => c), Opened());
         Assert.All(area.Where(c => c != blank), c => Assert.Null(GameObject.Find("Cube (" + (c - 1) + ")")));
@@ -116,5 +123,19 @@ public class MinesweeperTests : SceneTest
         Assert.Equal(storedWins + 1, PlayerPrefs.GetInt("PartiWin_minesweep"));
         Assert.Equal(tier, PlayerPrefs.GetInt("Trophee1to3_ms"));
         Assert.StartsWith("== Menu ==", Run("click Menu_Button"));
+    }
+
+    [Fact]
+    public void OpeningTheLastSafeCellsByABlankCellsAreaWins()
+    {
+        Program.Start("demineur");
+        int blank = Enumerable.Range(1, 100).First(c => !Mine(c) && Count(c) == 0);
+        HashSet<int> area = Area(blank);
+        foreach (int cell in Enumerable.Range(1, 100).Where(c => !Mine(c) && !area.Contains(c)))
+            if (GameObject.Find("Cube (" + (cell - 1) + ")") != null)
+                Click(cell);
+        Click(blank);
+        Assert.Contains("GameOver: BIEN        \t   \t\t     JOUÉ", Run("wait 2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("PartiWin_minesweep"));
     }
 }
