@@ -92,7 +92,7 @@ public class login_signin : MonoBehaviour {
             this.input_pwrep.text = string.Empty;
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).enabled = true;
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).text = "Les deux champs mot de passe ne correspondent pas";
-        } else {
+        } else if ("Account Created" == log2) {
             this.signform.AddField("username", this.user);
             this.signform.AddField("password", this.pass);
             UnityEngine.WWW account_creating = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/successful_signin.php", this.signform);

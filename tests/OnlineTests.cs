@@ -65,6 +65,16 @@ public class OnlineTests : SceneTest, IDisposable
     }
 
     [Fact]
+    public void SignUpWithoutTheServersAnswerStaysOnTheForm()
+    {
+        server.Dispose();
+        Program.Start("Login");
+        Run("click SignIn");
+        Assert.StartsWith("== Login ==", Enter("zoé", "pw", "pw"));
+        Assert.Equal(string.Empty, PlayerPrefs.GetString("Current_Username"));
+    }
+
+    [Fact]
     public void LogInWithAWrongPasswordFailsAndEmptiesTheFieldsThenTheRightOneLogsIn()
     {
         Post("successful_signin.php", "username", "ann", "password", "secret");
