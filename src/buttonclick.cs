@@ -83,10 +83,11 @@ public class buttonclick : MonoBehaviour
         }
         else if (buttonName == "Exitlogin")
         {
-            // Closing either form puts back the two choice buttons, hides both forms' fields and
-            // hides the login-failed message.
+            // Closing either form puts back the two choice buttons, hides both forms' fields, this
+            // exit button and the login-failed message.
             cree_compte.SetActive(true);
             connect.SetActive(true);
+            exit.SetActive(false);
             logun.SetActive(false);
             logpw.SetActive(false);
             signun.SetActive(false);
