@@ -52,6 +52,7 @@ public class login_signin : MonoBehaviour {
         return System.Convert.ToBase64String(salt) + ":" + System.Convert.ToBase64String(hash);
     }
     public virtual IEnumerator SendLoginRequest() {
+        this.form = new UnityEngine.WWWForm();
         this.form.AddField("username", this.user);
         this.form.AddField("password", this.pass);
         var www = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/login.php", this.form);
@@ -72,6 +73,7 @@ public class login_signin : MonoBehaviour {
         }
     }
     public virtual IEnumerator SendSignupRequest() {
+        this.form = new UnityEngine.WWWForm();
         this.form.AddField("username", this.user);
         this.form.AddField("password", this.pass);
         this.form.AddField("passwordrep", this.passrep);
