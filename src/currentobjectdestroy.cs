@@ -129,13 +129,13 @@ public class currentobjectdestroy : MonoBehaviour
 			for (; i < length; i++)
 			{
 				GameObject bloc = GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(System.Text.RegularExpressions.Regex.Replace(array2[i].name, "[^0-9]", string.Empty)) + 1));
-				if (bloc.tag != "Bomb" && !bloc.GetComponent<Renderer>().enabled)
-				{
-					num++;
-				}
-				else if (bloc.tag == "Bomb")
+				if (bloc.tag == "Bomb")
 				{
 					mine = array2[i];
+				}
+				else if (!bloc.GetComponent<Renderer>().enabled)
+				{
+					num++;
 				}
 			}
 			// A mine ends the round. The cube is only hidden, not destroyed, because destroying
