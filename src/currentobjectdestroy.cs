@@ -20,7 +20,7 @@ public class currentobjectdestroy : MonoBehaviour
 	/// </summary>
 	public UnityScript.Lang.Array arr;
 
-	private GameObject gam_o;
+	private GameObject gameOver;
 
 	private GameObject tryagain;
 
@@ -49,13 +49,13 @@ public class currentobjectdestroy : MonoBehaviour
 		nb_win_ms = PlayerPrefs.GetInt("PartiWin_minesweep");
 		PlayerPrefs.SetInt("BombTouch", 0);
 		PlayerPrefs.SetInt("WinTouch", 0);
-		gam_o = GameObject.Find("GameOver");
+		gameOver = GameObject.Find("GameOver");
 		// This compares the object's ToString form, which ends in " (UnityEngine.GameObject)".
 		// Only the first cell hides the shared GameOver text, so it is hidden once per scene
 		// rather than a hundred times.
-		if (((UnityEngine.Object)base.gameObject).ToString() == "Cube (0) (UnityEngine.GameObject)")
+		if (gameObject.ToString() == "Cube (0) (UnityEngine.GameObject)")
 		{
-			((GUIText)gam_o.GetComponent<GUIText>()).enabled = false;
+			gameOver.GetComponent<GUIText>().enabled = false;
 		}
 	}
 
@@ -66,33 +66,24 @@ public class currentobjectdestroy : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator wait()
 	{
-		yield return (object)new WaitForSeconds(2f);
-		((GUIText)gam_o.GetComponent<GUIText>()).enabled = true;
+		yield return new WaitForSeconds(2f);
+		gameOver.GetComponent<GUIText>().enabled = true;
 		GameObject[] cubes = GameObject.FindGameObjectsWithTag("Cube");
-		int i = 0;
-		GameObject[] array = cubes;
-		int length = array.Length;
-		while (i < length)
+		for (int i = 0; i < cubes.Length; i++)
 		{
-			array[i].GetComponent<Renderer>().enabled = false;
-			int num;
+			cubes[i].GetComponent<Renderer>().enabled = false;
 			// Tiles are found by name from "Bloc1" to "Bloc100", so a missing tile name makes Find
 			// return null and this throws.
-			for (int j = 1; j <= 100; j = num)
+			for (int j = 1; j <= 100; j++)
 			{
-				string text = RuntimeServices.op_Addition("Bloc", j);
-				GameObject.Find(text).GetComponent<Renderer>().enabled = true;
+				string blocName = "Bloc" + j;
+				GameObject.Find(blocName).GetComponent<Renderer>().enabled = true;
 				GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb");
-				int k = 0;
-				GameObject[] array2 = bombs;
-				for (int length2 = array2.Length; k < length2; k++)
+				for (int k = 0; k < bombs.Length; k++)
 				{
-					array2[k].GetComponent<TextMesh>().color = new Color(1f, 0f, 0f, 1f);
+					bombs[k].GetComponent<TextMesh>().color = new Color(1f, 0f, 0f, 1f);
 				}
-				num = j + 1;
 			}
-			int num2 = i + 1;
-			i = num2;
 		}
 		tryagain.SetActive(true);
 		menu.SetActive(true);
@@ -104,51 +95,48 @@ public class currentobjectdestroy : MonoBehaviour
 		// either is 1, no cell reacts to clicks until Start resets them.
 		if (PlayerPrefs.GetInt("BombTouch") == 0 && PlayerPrefs.GetInt("WinTouch") == 0 && Input.GetMouseButtonDown(0))
 		{
-			string text = ((UnityEngine.Object)base.gameObject).ToString();
+			string cubeIndex = gameObject.ToString();
 			// This keeps only the digits of the ToString form. For example, "Cube (23)
-			// (UnityEngine.GameObject)" gives "23", and line 87 turns that into "Bloc24". The type
-			// suffix has no digits, so the result is the cube index alone.
-			text = System.Text.RegularExpressions.Regex.Replace(text, "[^0-9]", string.Empty);
-			string text2 = RuntimeServices.op_Addition("Bloc", (UnityBuiltins.parseInt(text) + 1).ToString());
+			// (UnityEngine.GameObject)" gives "23", and the next line turns that into "Bloc24". The
+			// type suffix has no digits, so the result is the cube index alone.
+			cubeIndex = System.Text.RegularExpressions.Regex.Replace(cubeIndex, "[^0-9]", string.Empty);
+			string blocName = "Bloc" + (UnityBuiltins.parseInt(cubeIndex) + 1);
 			// The clicked tile is shown before the outcome is decided, so a mine, a number or an
 			// empty tile is always visible.
-			GameObject.Find(text2).GetComponent<Renderer>().enabled = true;
+			GameObject.Find(blocName).GetComponent<Renderer>().enabled = true;
 			// An empty tile opens its area now, so the count below sees every tile this click shows.
 			// The cascade runs before Destroy. Unity delays destruction until the end of the frame,
 			// so within this call the cube objects blanc looks up by name can still be found.
-			blanc(text2, text);
-			GameObject[] array = GameObject.FindGameObjectsWithTag("Cube");
-			// num counts the safe cells left to open: the cubes whose tile is neither a "Bomb" nor
-			// shown. The cubes destroyed in this frame are still found, but their tiles are shown.
-			// mine keeps one of the cubes over a "Bomb", which stay until the scene ends.
-			int num = 0;
+			blanc(blocName, cubeIndex);
+			GameObject[] cubes = GameObject.FindGameObjectsWithTag("Cube");
+			// coveredSafeCells counts the safe cells left to open: the cubes whose tile is neither a
+			// "Bomb" nor shown. The cubes destroyed in this frame are still found, but their tiles
+			// are shown. mine keeps one of the cubes over a "Bomb", which stay until the scene ends.
+			int coveredSafeCells = 0;
 			GameObject mine = null;
-			int i = 0;
-			GameObject[] array2 = array;
-			int length = array2.Length;
-			for (; i < length; i++)
+			for (int i = 0; i < cubes.Length; i++)
 			{
-				GameObject bloc = GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(System.Text.RegularExpressions.Regex.Replace(array2[i].name, "[^0-9]", string.Empty)) + 1));
+				GameObject bloc = GameObject.Find("Bloc" + (UnityBuiltins.parseInt(System.Text.RegularExpressions.Regex.Replace(cubes[i].name, "[^0-9]", string.Empty)) + 1));
 				if (bloc.tag == "Bomb")
 				{
-					mine = array2[i];
+					mine = cubes[i];
 				}
 				else if (!bloc.GetComponent<Renderer>().enabled)
 				{
-					num++;
+					coveredSafeCells++;
 				}
 			}
 			// A mine ends the round. The cube is only hidden, not destroyed, because destroying
 			// this object would also stop the wait coroutine started from its component.
-			if (GameObject.Find(text2).tag == "Bomb")
+			if (GameObject.Find(blocName).tag == "Bomb")
 			{
 				PlayerPrefs.SetInt("BombTouch", 1);
-				base.gameObject.GetComponent<Renderer>().enabled = false;
+				gameObject.GetComponent<Renderer>().enabled = false;
 				StartCoroutine(wait());
 			}
-			else if (num == 0)
+			else if (coveredSafeCells == 0)
 			{
-				((GUIText)gam_o.GetComponent<GUIText>()).text = "BIEN        \t   \t\t     JOUÉ";
+				gameOver.GetComponent<GUIText>().text = "BIEN        \t   \t\t     JOUÉ";
 				PlayerPrefs.SetInt("WinTouch", 1);
 				nb_win_ms++;
 				PlayerPrefs.SetInt("PartiWin_minesweep", nb_win_ms);
@@ -169,12 +157,12 @@ public class currentobjectdestroy : MonoBehaviour
 				// This cube is hidden rather than destroyed, but an empty tile's area may have
 				// destroyed it already, which would stop a coroutine on this component. So the wait
 				// coroutine runs on a mine's cube.
-				base.gameObject.GetComponent<Renderer>().enabled = false;
+				gameObject.GetComponent<Renderer>().enabled = false;
 				mine.GetComponent<currentobjectdestroy>().StartCoroutine(wait());
 			}
 			else
 			{
-				UnityEngine.Object.Destroy((UnityEngine.Object)base.gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 		}
 	}
@@ -195,18 +183,16 @@ public class currentobjectdestroy : MonoBehaviour
 			// later copy is removed and the method returns without reopening it. For example,
 			// ["Bloc5","Bloc6","Bloc5"] drops index 2 and stops. Each call adds one name, so at
 			// most one duplicate can exist at a time.
-			arr.Push((object)textbloc);
+			arr.Push(textbloc);
 			if (arr.length >= 2)
 			{
-				int i = 0;
-				for (int length = arr.length; i < length; i++)
+				for (int i = 0; i < arr.length; i++)
 				{
-					int j = i + 1;
-					for (int length2 = arr.length; j < length2; j++)
+					for (int j = i + 1; j < arr.length; j++)
 					{
 						if (RuntimeServices.EqualityOperator(arr[i], arr[j]))
 						{
-							((CollectionBase)arr).RemoveAt(j);
+							arr.RemoveAt(j);
 							return;
 						}
 					}
