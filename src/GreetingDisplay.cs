@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -6,7 +5,7 @@ public class GreetingDisplay : MonoBehaviour {
     public GreetingDisplay() {
     }
     public virtual void Start() {
-        (GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hey ", UnityEngine.PlayerPrefs.GetString("Current_Username")), "! Heureux de te voir");
+        (GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).text = "Hey " + UnityEngine.PlayerPrefs.GetString("Current_Username") + "! Heureux de te voir";
     }
     public virtual void Update() {
     }

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Number-guessing game: each guess is compared with a hidden value, and a win updates the
@@ -31,8 +30,7 @@ public class NumberGuessGame : MonoBehaviour
 
     public virtual void Start()
     {
-        ((Component)input).GetComponent(typeof(InputField));
-        ((InputField)((Component)input).GetComponent(typeof(InputField))).ActivateInputField();
+        ((InputField)input.GetComponent(typeof(InputField))).ActivateInputField();
         // The integer overload of Random.Range excludes its maximum, so the hidden number is 1 to
         // 999, never 1000.
         random = UnityEngine.Random.Range(1, 1000);
@@ -54,14 +52,14 @@ public class NumberGuessGame : MonoBehaviour
             // field.
             int y = UnityBuiltins.parseInt(x);
             if (y < random)
-                ((GUIText)GameObject.Find("ttext").GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition("C'est plus que ", y);
+                ((GUIText)GameObject.Find("ttext").GetComponent(typeof(GUIText))).text = "C'est plus que " + y;
             else if (y > random)
-                ((GUIText)GameObject.Find("ttext").GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition("C'est moins que ", y);
+                ((GUIText)GameObject.Find("ttext").GetComponent(typeof(GUIText))).text = "C'est moins que " + y;
             else if (y == random)
             {
                 ((GUIText)GameObject.Find("ttext").GetComponent(typeof(GUIText))).text = "Félicitations!!!";
                 win.SetActive(true);
-                ((GUIText)textwin.GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Vous avez trouvé ", y), " en "), Attempts), " tentatives");
+                ((GUIText)textwin.GetComponent(typeof(GUIText))).text = "Vous avez trouvé " + y + " en " + Attempts + " tentatives";
                 particle.SetActive(true);
                 particle2.SetActive(true);
                 winn = 1;
@@ -107,7 +105,7 @@ public class NumberGuessGame : MonoBehaviour
             Debug.Log("Please enter a number");
             input.text = string.Empty;
         }
-        ((InputField)((Component)input).GetComponent(typeof(InputField))).ActivateInputField();
+        ((InputField)input.GetComponent(typeof(InputField))).ActivateInputField();
     }
 
     public virtual void Update()

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Reaction-time game with up to five tries per round; each valid result is posted to the score
@@ -28,7 +27,7 @@ public class Reaction_Time : MonoBehaviour
 
     public virtual void Awake()
     {
-        ((Behaviour)script_score).enabled = false;
+        script_score.enabled = false;
     }
 
     public virtual void Start()
@@ -70,14 +69,14 @@ public class Reaction_Time : MonoBehaviour
                     // The smallest time is the best, so after sorting, index 0 holds it.
                     score_arr.sort();
                     yield return new WaitForSeconds(2f);
-                    ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Meilleur score\n", score_arr[0]), "ms");
+                    ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = "Meilleur score\n" + score_arr[0] + "ms";
                     playagain.SetActive(true);
                     gomenu.SetActive(true);
                     yield return new WaitForSeconds(2f);
                     scoreboard.SetActive(true);
                     ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = string.Empty;
                     nb_try = 1;
-                    ((Behaviour)script_score).enabled = true;
+                    script_score.enabled = true;
                 }
                 else
                 {
@@ -89,7 +88,7 @@ public class Reaction_Time : MonoBehaviour
                     scoreboard.SetActive(true);
                     ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = string.Empty;
                     nb_try = 1;
-                    ((Behaviour)script_score).enabled = true;
+                    script_score.enabled = true;
                 }
             }
         }
@@ -101,7 +100,7 @@ public class Reaction_Time : MonoBehaviour
             nb_try++;
             // Seconds are turned into whole milliseconds, for example 0.2537 s becomes 253.
             score_arr.Push(UnityBuiltins.parseInt(reactime * 1000));
-            ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition(UnityBuiltins.parseInt(reactime * 1000), "ms");
+            ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = UnityBuiltins.parseInt(reactime * 1000) + "ms";
             WWWForm scoreForm = new WWWForm();
             scoreForm.AddField("pseudonyme", username);
             scoreForm.AddField("react", UnityBuiltins.parseInt(reactime * 1000));
@@ -117,14 +116,14 @@ public class Reaction_Time : MonoBehaviour
             {
                 score_arr.sort();
                 yield return new WaitForSeconds(2f);
-                ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Meilleur score\n", score_arr[0]), "ms");
+                ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = "Meilleur score\n" + score_arr[0] + "ms";
                 playagain.SetActive(true);
                 gomenu.SetActive(true);
                 yield return new WaitForSeconds(2f);
                 scoreboard.SetActive(true);
                 ((GUIText)GameObject.Find("Prepare").GetComponent(typeof(GUIText))).text = string.Empty;
                 nb_try = 1;
-                ((Behaviour)script_score).enabled = true;
+                script_score.enabled = true;
             }
         }
     }

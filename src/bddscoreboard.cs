@@ -35,11 +35,9 @@ public class bddscoreboard : MonoBehaviour
         int sortIndex;
         int innerIndex;
         int topIndex;
-        string[] rowsCopy = rows;
-        int rowIndex = 0;
-        for (; rowIndex < rowsCopy.Length; rowIndex++)
+        for (int rowIndex = 0; rowIndex < rows.Length; rowIndex++)
         {
-            string rawRow = rowsCopy[rowIndex];
+            string rawRow = rows[rowIndex];
             // Skips the empty piece that Split produces after a trailing ";".
             if (rawRow == string.Empty)
                 continue;
@@ -92,8 +90,8 @@ public class bddscoreboard : MonoBehaviour
         {
             do
             {
-                ((GUIText)GameObject.Find("Scores").GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition(((GUIText)GameObject.Find("Scores").GetComponent(typeof(GUIText))).text, RuntimeServices.op_Addition(arr_tri_score[topIndex], "ms\n"));
-                ((GUIText)GameObject.Find("Name_Ladder").GetComponent(typeof(GUIText))).text = RuntimeServices.op_Addition(((GUIText)GameObject.Find("Name_Ladder").GetComponent(typeof(GUIText))).text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(topIndex + 1, ". "), arr_tri_Pseudo[topIndex]), "\n"));
+                ((GUIText)GameObject.Find("Scores").GetComponent(typeof(GUIText))).text += arr_tri_score[topIndex] + "ms\n";
+                ((GUIText)GameObject.Find("Name_Ladder").GetComponent(typeof(GUIText))).text += topIndex + 1 + ". " + arr_tri_Pseudo[topIndex] + "\n";
                 topIndex++;
             }
             while (topIndex < arr_tri_score.length && topIndex < 5);

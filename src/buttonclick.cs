@@ -33,7 +33,7 @@ public class buttonclick : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        string buttonName = ((UnityEngine.Object)this).name;
+        string buttonName = name;
         // Each action accepts either a long or a short object name.
         if (buttonName == "Play_plusmoins" || buttonName == "Play_pm")
             SceneManager.LoadScene("plusmoins");
@@ -94,7 +94,7 @@ public class buttonclick : MonoBehaviour
             signpw.SetActive(false);
             signrpw.SetActive(false);
             PlayerPrefs.SetInt("log", 0);
-            ((Behaviour)(GUIText)GameObject.Find("LogInFailed").GetComponent(typeof(GUIText))).enabled = false;
+            ((GUIText)GameObject.Find("LogInFailed").GetComponent(typeof(GUIText))).enabled = false;
         }
     }
 
