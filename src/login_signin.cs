@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class login_signin : MonoBehaviour {
@@ -27,17 +26,14 @@ public class login_signin : MonoBehaviour {
     public virtual void Start() {
         this.form = new UnityEngine.WWWForm();
         this.signform = new UnityEngine.WWWForm();
-        this.input_un.GetComponent(typeof(UnityEngine.UI.InputField));
         (this.input_un.GetComponent(typeof(UnityEngine.UI.InputField)) as UnityEngine.UI.InputField).ActivateInputField();
-        this.input_pw.GetComponent(typeof(UnityEngine.UI.InputField));
         (this.input_pw.GetComponent(typeof(UnityEngine.UI.InputField)) as UnityEngine.UI.InputField).ActivateInputField();
-        this.input_pwrep.GetComponent(typeof(UnityEngine.UI.InputField));
         (this.input_pwrep.GetComponent(typeof(UnityEngine.UI.InputField)) as UnityEngine.UI.InputField).ActivateInputField();
     }
     public virtual void Update() {
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Return) && 1 == UnityEngine.PlayerPrefs.GetInt("log")) {
             StartCoroutine_Auto(this.SendLoginRequest());
-        } else if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Return) && 2 == UnityEngine.PlayerPrefs.GetInt("log")) if (UnityScript.Lang.Extensions.get_length(this.user) > 20) {
+        } else if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Return) && 2 == UnityEngine.PlayerPrefs.GetInt("log")) if (this.user.Length > 20) {
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).enabled = true;
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).text = "Le nom d\'utilisateur ne doit pas excéder 20 caractères";
             this.input_un.text = string.Empty;
@@ -59,9 +55,9 @@ public class login_signin : MonoBehaviour {
         yield return www;
         UnityEngine.WWW www2 = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/login.php");
         yield return www2;
-        string log2 = www.text;
-        UnityEngine.Debug.Log(log2);
-        if ("valid" == log2) {
+        string answer = www.text;
+        UnityEngine.Debug.Log(answer);
+        if ("valid" == answer) {
             UnityEngine.PlayerPrefs.SetString("Current_Username", this.user);
             UnityEngine.PlayerPrefs.SetString("Current_Password", PasswordHash(this.pass));
             UnityEngine.SceneManagement.SceneManager.LoadScene("Menu");
@@ -81,20 +77,20 @@ public class login_signin : MonoBehaviour {
         yield return www;
         UnityEngine.WWW www2 = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/signin.php");
         yield return www2;
-        string log2 = www.text;
-        UnityEngine.Debug.Log(log2);
-        if ("Pseudo Already UsedAccount Created" == log2 || "Password Already UsedAccount Created" == log2 || "Pseudo Already UsedPassword Already UsedAccount Created" == log2) {
+        string answer = www.text;
+        UnityEngine.Debug.Log(answer);
+        if ("Pseudo Already UsedAccount Created" == answer || "Password Already UsedAccount Created" == answer || "Pseudo Already UsedPassword Already UsedAccount Created" == answer) {
             this.input_un.text = string.Empty;
             this.input_pw.text = string.Empty;
             this.input_pwrep.text = string.Empty;
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).enabled = true;
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).text = "Nom d\'utilisateur ou mot de passe déjà utilisé";
-        } else if ("Password Not The Same" == log2 || "Pseudo Already UsedPassword Not The Same" == log2 || "Password Already UsedPassword Not The Same" == log2 || "Pseudo Already UsedPassword Already UsedPassword Not The Same" == log2) {
+        } else if ("Password Not The Same" == answer || "Pseudo Already UsedPassword Not The Same" == answer || "Password Already UsedPassword Not The Same" == answer || "Pseudo Already UsedPassword Already UsedPassword Not The Same" == answer) {
             this.input_pw.text = string.Empty;
             this.input_pwrep.text = string.Empty;
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).enabled = true;
             (UnityEngine.GameObject.Find("LogInFailed").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText).text = "Les deux champs mot de passe ne correspondent pas";
-        } else if ("Account Created" == log2) {
+        } else if ("Account Created" == answer) {
             this.signform.AddField("username", this.user);
             this.signform.AddField("password", this.pass);
             UnityEngine.WWW account_creating = new UnityEngine.WWW("https://www.game-server.example/php_files/Unity_MGC/successful_signin.php", this.signform);
