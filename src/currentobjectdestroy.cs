@@ -206,7 +206,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc2").tag != "Bomb")
 				{
 					GameObject.Find("Bloc2").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (1)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (1)"));
 					if (GameObject.Find("Bloc2").tag == "flag0")
 					{
 						blanc("Bloc2", "1");
@@ -215,7 +215,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc11").tag != "Bomb")
 				{
 					GameObject.Find("Bloc11").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (10)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (10)"));
 					if (GameObject.Find("Bloc11").tag == "flag0")
 					{
 						blanc("Bloc11", "10");
@@ -224,7 +224,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc12").tag != "Bomb")
 				{
 					GameObject.Find("Bloc12").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (11)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (11)"));
 					if (GameObject.Find("Bloc12").tag == "flag0")
 					{
 						blanc("Bloc12", "11");
@@ -242,7 +242,7 @@ public class currentobjectdestroy : MonoBehaviour
 					// The cube over tile Bloc k is "Cube (k - 1)", so each Destroy uses the tile
 					// offset minus one. The recursive call passes that same cube index as its
 					// bloc4.
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2), (UnityBuiltins.parseInt(bloc4) + 1).ToString());
@@ -251,7 +251,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4)), (UnityBuiltins.parseInt(bloc4) - 1).ToString());
@@ -260,7 +260,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 9), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 9), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10), (UnityBuiltins.parseInt(bloc4) + 9).ToString());
@@ -269,7 +269,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11), (UnityBuiltins.parseInt(bloc4) + 10).ToString());
@@ -278,7 +278,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 11), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 11), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12), (UnityBuiltins.parseInt(bloc4) + 11).ToString());
@@ -290,7 +290,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc9").tag != "Bomb")
 				{
 					GameObject.Find("Bloc9").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (8)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (8)"));
 					if (GameObject.Find("Bloc9").tag == "flag0")
 					{
 						blanc("Bloc9", "8");
@@ -299,7 +299,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc19").tag != "Bomb")
 				{
 					GameObject.Find("Bloc19").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (18)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (18)"));
 					if (GameObject.Find("Bloc19").tag == "flag0")
 					{
 						blanc("Bloc19", "18");
@@ -308,7 +308,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc20").tag != "Bomb")
 				{
 					GameObject.Find("Bloc20").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (19)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (19)"));
 					if (GameObject.Find("Bloc20").tag == "flag0")
 					{
 						blanc("Bloc20", "19");
@@ -324,7 +324,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9), (UnityBuiltins.parseInt(bloc4) - 10).ToString());
@@ -333,7 +333,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 9), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 9), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8), (UnityBuiltins.parseInt(bloc4) - 9).ToString());
@@ -342,7 +342,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2), (UnityBuiltins.parseInt(bloc4) + 1).ToString());
@@ -351,7 +351,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11), (UnityBuiltins.parseInt(bloc4) + 10).ToString());
@@ -360,7 +360,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 11), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 11), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12), (UnityBuiltins.parseInt(bloc4) + 11).ToString());
@@ -375,7 +375,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 11), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 11), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10), (UnityBuiltins.parseInt(bloc4) - 11).ToString());
@@ -384,7 +384,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9), (UnityBuiltins.parseInt(bloc4) - 10).ToString());
@@ -393,7 +393,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4)), (UnityBuiltins.parseInt(bloc4) - 1).ToString());
@@ -402,7 +402,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 9), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 9), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10), (UnityBuiltins.parseInt(bloc4) + 9).ToString());
@@ -411,7 +411,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11), (UnityBuiltins.parseInt(bloc4) + 10).ToString());
@@ -423,7 +423,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc81").tag != "Bomb")
 				{
 					GameObject.Find("Bloc81").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (80)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (80)"));
 					if (GameObject.Find("Bloc81").tag == "flag0")
 					{
 						blanc("Bloc81", "80");
@@ -432,7 +432,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc82").tag != "Bomb")
 				{
 					GameObject.Find("Bloc82").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (81)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (81)"));
 					if (GameObject.Find("Bloc82").tag == "flag0")
 					{
 						blanc("Bloc82", "81");
@@ -441,7 +441,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc92").tag != "Bomb")
 				{
 					GameObject.Find("Bloc92").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (91)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (91)"));
 					if (GameObject.Find("Bloc92").tag == "flag0")
 					{
 						blanc("Bloc92", "91");
@@ -456,7 +456,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 11), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 11), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10), (UnityBuiltins.parseInt(bloc4) - 11).ToString());
@@ -465,7 +465,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9), (UnityBuiltins.parseInt(bloc4) - 10).ToString());
@@ -474,7 +474,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 9), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 9), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8), (UnityBuiltins.parseInt(bloc4) - 9).ToString());
@@ -483,7 +483,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4)), (UnityBuiltins.parseInt(bloc4) - 1).ToString());
@@ -492,7 +492,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2), (UnityBuiltins.parseInt(bloc4) + 1).ToString());
@@ -504,7 +504,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc89").tag != "Bomb")
 				{
 					GameObject.Find("Bloc89").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (88)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (88)"));
 					if (GameObject.Find("Bloc89").tag == "flag0")
 					{
 						blanc("Bloc89", "88");
@@ -513,7 +513,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc90").tag != "Bomb")
 				{
 					GameObject.Find("Bloc90").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (89)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (89)"));
 					if (GameObject.Find("Bloc90").tag == "flag0")
 					{
 						blanc("Bloc90", "89");
@@ -522,7 +522,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find("Bloc99").tag != "Bomb")
 				{
 					GameObject.Find("Bloc99").GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Cube (98)"));
+					UnityEngine.Object.Destroy(GameObject.Find("Cube (98)"));
 					if (GameObject.Find("Bloc99").tag == "flag0")
 					{
 						blanc("Bloc99", "98");
@@ -537,7 +537,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 11), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 11), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 10), (UnityBuiltins.parseInt(bloc4) - 11).ToString());
@@ -546,7 +546,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 9), (UnityBuiltins.parseInt(bloc4) - 10).ToString());
@@ -555,7 +555,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 9), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 9), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) - 8), (UnityBuiltins.parseInt(bloc4) - 9).ToString());
@@ -566,7 +566,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) - 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", bloc4)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4)), (UnityBuiltins.parseInt(bloc4) - 1).ToString());
@@ -575,7 +575,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 1), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 2), (UnityBuiltins.parseInt(bloc4) + 1).ToString());
@@ -584,7 +584,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 9), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 9), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 10), (UnityBuiltins.parseInt(bloc4) + 9).ToString());
@@ -593,7 +593,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 10), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 11), (UnityBuiltins.parseInt(bloc4) + 10).ToString());
@@ -602,7 +602,7 @@ public class currentobjectdestroy : MonoBehaviour
 				if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).tag != "Bomb")
 				{
 					GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).GetComponent<Renderer>().enabled = true;
-					UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 11), ")")));
+					UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube (", UnityBuiltins.parseInt(bloc4) + 11), ")")));
 					if (GameObject.Find(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12)).tag == "flag0")
 					{
 						blanc(RuntimeServices.op_Addition("Bloc", UnityBuiltins.parseInt(bloc4) + 12), (UnityBuiltins.parseInt(bloc4) + 11).ToString());
