@@ -17,11 +17,6 @@ namespace Boo.Lang.Runtime
             return lhs + rhs;
         }
 
-        public static string op_Addition(object lhs, string rhs)
-        {
-            return lhs + rhs;
-        }
-
         /// <summary>
         /// Two numbers are equal when their values are, whatever their types (3 and 3.0); anything
         /// else compares with Equals.
