@@ -24,7 +24,6 @@ public class login_signin : MonoBehaviour {
         this.passrep = z;
     }
     public virtual void Start() {
-        this.form = new UnityEngine.WWWForm();
         this.signform = new UnityEngine.WWWForm();
         (this.input_un.GetComponent(typeof(UnityEngine.UI.InputField)) as UnityEngine.UI.InputField).ActivateInputField();
         (this.input_pw.GetComponent(typeof(UnityEngine.UI.InputField)) as UnityEngine.UI.InputField).ActivateInputField();
